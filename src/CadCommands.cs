@@ -52,8 +52,8 @@ namespace zhCoord
         public static void CollectParcelsFromPolylines()
         {
             // Unlike CollectParcels, this accepts open polylines and applies no colour or layer
-            // filter. Vertices without a matching circle are labelled "zb" plus their index within
-            // their polyline.
+            // filter. Vertices without a matching circle are labelled "zb" plus their number within
+            // their parcel.
             Database db = HostApplicationServices.WorkingDatabase;
             Editor ed = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
             PromptSelectionOptions pso = new PromptSelectionOptions();
@@ -126,9 +126,9 @@ namespace zhCoord
                                 Polyline pld = dbort as Polyline;
                                 for (int i = 0; i < pld.NumberOfVertices; i++)
                                 {
-                                    // dkzbmark restarts for each polyline, so BoundaryPointCount
-                                    // ends up as the vertex count of the last polyline processed.
-                                    dkzbmark = i + 1;
+                                    // dkzbmark counts on across the rings, so BoundaryPointCount
+                                    // is their total, as in CollectParcels.
+                                    dkzbmark++;
                                     //获取地块坐标点编号
                                     ParcelVertex dkzb = new ParcelVertex();
                                     dkzb.VertexIndex = dkzbmark.ToString();

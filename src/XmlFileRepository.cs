@@ -61,9 +61,9 @@ namespace zhCoord
             {
                 foreach (XmlNode node in nodelist)
                 {
-                    // InnerXml is compared, so a code containing characters such as & must match
-                    // in its escaped form.
-                    if (node.InnerXml == UserCode)
+                    // The text is compared, so a code containing characters such as & matches as
+                    // it was written.
+                    if (node.InnerText == UserCode)
                         node.ParentNode.ParentNode.RemoveChild(node.ParentNode);
                 }
             }
