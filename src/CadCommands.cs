@@ -2,6 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using System.Collections.Generic;
+using System.Linq;
 using zhzb;
 
 using Autodesk.AutoCAD.ApplicationServices;
@@ -98,7 +99,10 @@ namespace zhCoord
                         // inside or touching the boundary, including the picked polyline itself.
                         PromptSelectionResult psrt = edt.SelectCrossingPolygon(p3dc);
                         SelectionSet sst = psrt.Value;
-                        ObjectId[] oidt = sst.GetObjectIds();
+                        // A failed selection leaves the parcel without vertices.
+                        ObjectId[] oidt = psrt.Status == PromptStatus.OK ? sst.GetObjectIds() : new ObjectId[0];
+                        // Circles first, so that their labels are known before the vertices are matched.
+                        oidt = oidt.OrderBy(o => trans.GetObject(o, OpenMode.ForRead) is Circle ? 0 : 1).ToArray();
                         int dkmarkarray = 0;
                         foreach (ObjectId oide in oidt)
                         {
@@ -108,9 +112,10 @@ namespace zhCoord
 
                                 Circle c = dbort as Circle;
                                 // A marker circle must carry XData with at least four values, and
-                                // the fourth one is taken as the point label. A circle without
-                                // XData throws.
-                                TypedValue[] tpv = c.XData.AsArray();
+                                // the fourth one is taken as the point label. Other circles are
+                                // skipped.
+                                TypedValue[] tpv = c.XData == null ? new TypedValue[0] : c.XData.AsArray();
+                                if (tpv.Length < 4) continue;
                                 BoundaryPoint jd = new BoundaryPoint();
                                 jd.Code = tpv[3].Value.ToString();
                                 jd.Position = c.Center;

@@ -229,7 +229,7 @@ namespace zhCoord
                 // The values are concatenated into the markup without escaping, so a value
                 // containing < or & leaves a file that Load cannot parse.
                 FileInfo newfile = new FileInfo(FileName);
-                StreamWriter stw = newfile.CreateText();
+                StreamWriter stw = new StreamWriter(newfile.FullName, false, System.Text.Encoding.Default);
                 stw.WriteLine("<?xml version=\"1.0\" encoding=\"gb2312\"?>");
                 stw.WriteLine("<zbcs>");
                 stw.WriteLine("  <cs>");

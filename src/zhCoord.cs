@@ -3,6 +3,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace zhCoord
 {
@@ -65,7 +66,10 @@ namespace zhCoord
                             Editor edt = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
                             PromptSelectionResult psrt = edt.SelectCrossingPolygon(p3dc);
                             SelectionSet sst = psrt.Value;
-                            ObjectId[] oidt = sst.GetObjectIds();
+                            // A failed selection leaves the parcel without vertices.
+                            ObjectId[] oidt = psrt.Status == PromptStatus.OK ? sst.GetObjectIds() : new ObjectId[0];
+                            // Circles first, so that their labels are known before the vertices are matched.
+                            oidt = oidt.OrderBy(o => trans.GetObject(o, OpenMode.ForRead) is Circle ? 0 : 1).ToArray();
                             int dkmarkarray =0;
                             foreach(ObjectId oide in oidt)
                             {
@@ -74,9 +78,10 @@ namespace zhCoord
                                 {                                  
                                     Circle c = dbort as Circle;
                                     // A marker circle needs XData with at least four values, and
-                                    // the fourth is the label. Circles are collected into the list
-                                    // shared by all parcels.
-                                    TypedValue[] tpv = c.XData.AsArray();
+                                    // the fourth is the label; other circles are skipped. Circles are
+                                    // collected into the list shared by all parcels.
+                                    TypedValue[] tpv = c.XData == null ? new TypedValue[0] : c.XData.AsArray();
+                                    if (tpv.Length < 4) continue;
                                     BoundaryPoint jd = new BoundaryPoint();                                                                                                                              
                                     jd.Code = tpv[3].Value.ToString();
                                     jd.Position = c.Center;

@@ -42,8 +42,8 @@ namespace zhCoord.Tests
                 form.Close();
             };
             Application.Idle += idle;
-            command();
-            Application.Idle -= idle;
+            try { command(); }
+            finally { Application.Idle -= idle; }
         }
 
         static List<dkinfo> ShownParcels(Action command)
@@ -59,7 +59,9 @@ namespace zhCoord.Tests
         public void Zda_CollectsClosedParcelsOfOneLayerAndColour()
         {
             // A closed polyline inside parcel 1 on another layer is no ring of it, but a parcel itself.
-            Open("all", "pline closed 1 OTHER 548610,3821410 548620,3821410 548620,3821420");
+            // A plain circle is no marker, and a marker drawn after its parcel still labels it.
+            Open("all", "pline closed 1 OTHER 548610,3821410 548620,3821410 548620,3821420",
+                "circle 548650,3821410 1", "circle 549080,3821400 0.5 JZD mark 5 K5");
             List<dkinfo> parcels = new zhCoord().CollectParcels();
 
             Assert.Equal(new[] { "1", "2", "3", "4" }, parcels.Select(p => p.SerialNumber));
@@ -74,7 +76,7 @@ namespace zhCoord.Tests
             Assert.Equal("I49G036057", outer.Transform);
             // The inner ring picked on its own, then the second parcel: J-numbers count on.
             Assert.Equal(new[] { "K3", "J10", "J11", "J12" }, Codes(parcels[1]));
-            Assert.Equal(new[] { "K4", "J14", "J15", "J16" }, Codes(parcels[2]));
+            Assert.Equal(new[] { "K4", "K5", "J15", "J16" }, Codes(parcels[2]));
             Assert.Equal("0.4000", parcels[2].Area);
             Assert.Equal("3", parcels[3].BoundaryPointCount);
 
@@ -85,13 +87,14 @@ namespace zhCoord.Tests
         [Fact]
         public void Zdc_NumbersEveryRingOfAParcelOn()
         {
-            Open("5 8");
+            // A circle with too little XData is no marker, and a marker drawn after its parcel still labels it.
+            Open("5 8", "circle 548650,3821410 1 JZD", "circle 548700,3821500 0.5 JZD mark 5 K5");
             List<dkinfo> parcels = ShownParcels(CadCommands.CollectParcelsFromPolylines);
 
             Assert.Equal(2, parcels.Count);
             dkinfo outer = parcels[0];
             Assert.Equal("8", outer.BoundaryPointCount);
-            Assert.Equal(new[] { "K1", "K2", "zb3", "zb4", "K3", "zb6", "zb7", "zb8" }, Codes(outer));
+            Assert.Equal(new[] { "K1", "K2", "K5", "zb4", "K3", "zb6", "zb7", "zb8" }, Codes(outer));
             Assert.Equal(Enumerable.Range(1, 8).Select(i => i.ToString()), outer.Vertices.Select(v => v.VertexIndex));
             Assert.Equal(new[] { "1", "1", "1", "1", "2", "2", "2", "2" }, outer.Vertices.Select(v => v.Zone));
             // An open polyline is a parcel too.
