@@ -58,13 +58,11 @@ namespace zhCoord
                             dk.Area = (pl.Area / 10000).ToString("0.0000");
                             for (int i=0;i< pl.NumberOfVertices;i++)
                             {
-                                Point3d pt = new Point3d();
-                                pt = pl.GetPoint3dAt(i);
+                                Point3d pt = pl.GetPoint3dAt(i);
                                 p3dc.Add(pt);
                             }
 
-                            Editor edt = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
-                            PromptSelectionResult psrt = edt.SelectCrossingPolygon(p3dc);
+                            PromptSelectionResult psrt = ed.SelectCrossingPolygon(p3dc);
                             SelectionSet sst = psrt.Value;
                             // A failed selection leaves the parcel without vertices.
                             ObjectId[] oidt = psrt.Status == PromptStatus.OK ? sst.GetObjectIds() : new ObjectId[0];
@@ -111,8 +109,7 @@ namespace zhCoord
                                                     //获取地块坐标点编号
                                                     ParcelVertex dkzb = new ParcelVertex();
                                                     dkzb.VertexIndex = dkzbmark.ToString();
-                                                    Point3d pt = new Point3d();
-                                                    pt = pld.GetPoint3dAt(i);
+                                                    Point3d pt = pld.GetPoint3dAt(i);
                                                     for (int j = 0; j < jzdxx.Count; j++)
                                                     {
                                                         // Uses Point3d equality. When several circles match,
