@@ -101,7 +101,7 @@ namespace zhCoord
                         ObjectId[] oidt = psrt.Status == PromptStatus.OK ? sst.GetObjectIds() : new ObjectId[0];
                         // Circles first, so that their labels are known before the vertices are matched.
                         oidt = oidt.OrderBy(o => trans.GetObject(o, OpenMode.ForRead) is Circle ? 0 : 1).ToArray();
-                        int dkmarkarray = 0;
+                        int zonemark = 0;
                         foreach (ObjectId oide in oidt)
                         {
                             DBObject dbort = trans.GetObject(oide, OpenMode.ForRead);
@@ -125,7 +125,7 @@ namespace zhCoord
                             {
                                 // Each polyline in the crossing set gets its own Zone number,
                                 // starting at 1.
-                                dkmarkarray++;
+                                zonemark++;
                                 Polyline pld = dbort as Polyline;
                                 for (int i = 0; i < pld.NumberOfVertices; i++)
                                 {
@@ -160,7 +160,7 @@ namespace zhCoord
                                     // and YCoord "500000.123".
                                     dkzb.XCoord = pld.GetPoint2dAt(i).Y.ToString("0.000");
                                     dkzb.YCoord = pld.GetPoint2dAt(i).X.ToString("0.000");
-                                    dkzb.Zone = dkmarkarray.ToString();
+                                    dkzb.Zone = zonemark.ToString();
                                     dk.Vertices.Add(dkzb);
                                     //因为国土平台坐标编号的特殊性，这里先传入分带号111进行计算获取平台分带号
                                     CoordConverter converter = new CoordConverter();

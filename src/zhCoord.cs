@@ -68,7 +68,7 @@ namespace zhCoord
                             ObjectId[] oidt = psrt.Status == PromptStatus.OK ? sst.GetObjectIds() : new ObjectId[0];
                             // Circles first, so that their labels are known before the vertices are matched.
                             oidt = oidt.OrderBy(o => trans.GetObject(o, OpenMode.ForRead) is Circle ? 0 : 1).ToArray();
-                            int dkmarkarray =0;
+                            int zonemark =0;
                             foreach(ObjectId oide in oidt)
                             {
                                 DBObject dbort = trans.GetObject(oide, OpenMode.ForRead);                              
@@ -98,7 +98,7 @@ namespace zhCoord
                                         {
                                             if(pld.Layer==pla)
                                             {
-                                                dkmarkarray++;                                              
+                                                zonemark++;                                              
                                                 for (int i = 0; i < pld.NumberOfVertices; i++)
                                                 {
                                                     // dkzbmark accumulates over those rings, so
@@ -131,7 +131,7 @@ namespace zhCoord
                                                     // lies in the world XY plane.
                                                     dkzb.XCoord = pld.GetPoint2dAt(i).Y.ToString("0.000");
                                                     dkzb.YCoord = pld.GetPoint3dAt(i).X.ToString("0.000");
-                                                    dkzb.Zone = dkmarkarray.ToString();
+                                                    dkzb.Zone = zonemark.ToString();
                                                     dk.Vertices.Add(dkzb);
                                                     //因为国土平台坐标编号的特殊性，这里先传入分带号111进行计算获取平台分带号
                                                     zhzb.CoordConverter converter = new zhzb.CoordConverter();
