@@ -27,22 +27,22 @@ namespace zhCoord
             // refers to.
             doc.XmlResolver = null;
             doc.Load(FileName);
-            XmlElement xelKey = doc.CreateElement("UserCode");
-            XmlText xeltext = doc.CreateTextNode(UserCode);
-            XmlElement xelKey1 = doc.CreateElement("UserName");
-            XmlText xeltext1 = doc.CreateTextNode(UserName);
-            XmlElement xelKey2 = doc.CreateElement("UserPwd");
-            XmlText xeltext2 = doc.CreateTextNode(UserPassword);
+            XmlElement xelCode = doc.CreateElement("UserCode");
+            XmlText xeltextCode = doc.CreateTextNode(UserCode);
+            XmlElement xelName = doc.CreateElement("UserName");
+            XmlText xeltextName = doc.CreateTextNode(UserName);
+            XmlElement xelPwd = doc.CreateElement("UserPwd");
+            XmlText xeltextPwd = doc.CreateTextNode(UserPassword);
             XmlNode xelFather = doc.CreateNode(XmlNodeType.Element, "User", "");
-            xelFather.AppendChild(xelKey);
+            xelFather.AppendChild(xelCode);
             // LastChild is the element appended on the line before, so each text node goes into
             // its own key element. Splitting or reordering these pairs would put text in the wrong
             // element.
-            xelFather.LastChild.AppendChild(xeltext);
-            xelFather.AppendChild(xelKey1);
-            xelFather.LastChild.AppendChild(xeltext1);
-            xelFather.AppendChild(xelKey2);
-            xelFather.LastChild.AppendChild(xeltext2);
+            xelFather.LastChild.AppendChild(xeltextCode);
+            xelFather.AppendChild(xelName);
+            xelFather.LastChild.AppendChild(xeltextName);
+            xelFather.AppendChild(xelPwd);
+            xelFather.LastChild.AppendChild(xeltextPwd);
             XmlElement root = doc.DocumentElement;
             root.AppendChild(xelFather);
             doc.Save(FileName);
