@@ -101,11 +101,11 @@ namespace zhCoord
             if (File.Exists(FileName))
             {
                 FileStream ofs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                StreamReader csw = new StreamReader(ofs, System.Text.Encoding.Default);
-                while (csw.Peek() > -1)
+                StreamReader csr = new StreamReader(ofs, System.Text.Encoding.Default);
+                while (csr.Peek() > -1)
                 {
-                    string aa = csw.ReadLine();
-                    string[] ggddb = aa.Split(',');
+                    string line = csr.ReadLine();
+                    string[] ggddb = line.Split(',');
                     CommonPoint ggd = new CommonPoint();
                     ggd.dh = ggddb[0];
                     ggd.kzfw = ggddb[1];
@@ -116,7 +116,7 @@ namespace zhCoord
                     ggd.z = Convert.ToDouble(ggddb[6]);
                     ggdzb.Add(ggd);
                 }
-                csw.Close();
+                csr.Close();
                 ofs.Close();
             }
             return ggdzb;
